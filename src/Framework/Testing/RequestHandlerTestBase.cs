@@ -28,18 +28,10 @@ public abstract class RequestHandlerTestBase<D, B>
         // After the first test, this call returns at once because the container is reused for the
         // rest of the test run.
         await TestDatabaseContainer.InitDocker("testdb", "testuser", "testpassword");
-        await TestDatabaseContainer.ResetDatabase<D, B>();
+        // Data is the builder that seeded the database, so its users and session are its rows.
+        Data = await TestDatabaseContainer.ResetDatabase<D, B>();
 
         Db = new D();
-
-        // B must have a public constructor that takes a single D argument.
-        var data = Activator.CreateInstance(typeof(B), [Db]) as B;
-        if (data == null)
-        {
-            throw new InvalidOperationException("Could not create instance of TestDataBuilder.");
-        }
-
-        Data = data;
 
         AnonymousContext = new()
         {

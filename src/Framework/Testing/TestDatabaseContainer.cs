@@ -31,7 +31,10 @@ public static class TestDatabaseContainer
         }
     }
 
-    public static async Task ResetDatabase<D,B>()
+    /// <summary>
+    /// Returns the builder whose data was seeded, so its models are the database's rows.
+    /// </summary>
+    public static async Task<B> ResetDatabase<D,B>()
         where D : BaseDatabase, new()
         where B : BaseTestDataBuilder<D>
     {
@@ -47,9 +50,11 @@ public static class TestDatabaseContainer
         Console.WriteLine("Database reset complete.");
 
         Console.WriteLine("Hydrating database with test data...");
+        // B must have a public constructor that takes a single D argument.
         var builder = Activator.CreateInstance(typeof(B), [db]) as B;
 
         await builder!.SeedDefaultDataAsync();
+        return builder;
     }
 
     /// <summary>
