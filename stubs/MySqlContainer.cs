@@ -74,23 +74,13 @@ public sealed class MySqlContainer
             Pooling = false,
         };
 
-        var database = "`" + _database.Replace("`", "``") + "`";
+        await using var connection = new MySqlConnection(root.ConnectionString);
         for (var attempt = 1; ; attempt++)
         {
             try
             {
-                await using var connection = new MySqlConnection(root.ConnectionString);
                 await connection.OpenAsync();
-
-                await using var command = connection.CreateCommand();
-                command.CommandText =
-                    $"CREATE DATABASE {database};" +
-                    "CREATE USER @user IDENTIFIED BY @password;" +
-                    $"GRANT ALL PRIVILEGES ON {database}.* TO @user;";
-                command.Parameters.AddWithValue("@user", _username);
-                command.Parameters.AddWithValue("@password", _password);
-                await command.ExecuteNonQueryAsync();
-                return;
+                break;
             }
             catch (MySqlException) when (!_server.HasExited && attempt < 120)
             {
@@ -102,6 +92,16 @@ public sealed class MySqlContainer
                 throw new InvalidOperationException($"MariaDB server did not start, see {logFile}", exception);
             }
         }
+
+        var database = "`" + _database.Replace("`", "``") + "`";
+        await using var command = connection.CreateCommand();
+        command.CommandText =
+            $"CREATE DATABASE {database};" +
+            "CREATE USER @user IDENTIFIED BY @password;" +
+            $"GRANT ALL PRIVILEGES ON {database}.* TO @user;";
+        command.Parameters.AddWithValue("@user", _username);
+        command.Parameters.AddWithValue("@password", _password);
+        await command.ExecuteNonQueryAsync();
     }
 
     public string GetConnectionString()
