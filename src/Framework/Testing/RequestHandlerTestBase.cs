@@ -1,7 +1,6 @@
 using FENREVIA.Framework.Backend;
 using FENREVIA.Framework.Backend.RequestHandlers;
 using FENREVIA.Framework.Testing.Data;
-using System;
 using System.Threading.Tasks;
 
 namespace FENREVIA.Framework.Testing;
