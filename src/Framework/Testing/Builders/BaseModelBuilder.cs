@@ -37,15 +37,13 @@ public class BaseModelBuilder<B>
     public T Build<T>()
         where T : BaseModel, new()
     {
-        var model = new T()
+        return new T()
         {
             Id = _id,
             CreatedAt = _createdAt,
             UpdatedAt = _updatedAt,
             DeletedAt = _deletedAt,
         };
-
-        return model;
     }
 
     private Guid _id = Guid.NewGuid();
